@@ -19,7 +19,7 @@ public class gamePlayControl : MonoBehaviour {
 
 	public  GameObject Admobe;
 	/// <summary>
-	/// Lets each pause or end screen spawn one ad. resumeButton clears it again.
+	/// Lets each pause or end screen spawn one ad. Resuming, by Escape or resumeButton, allows the next.
 	/// </summary>
 	bool showAdd = true;
 
@@ -93,6 +93,7 @@ public class gamePlayControl : MonoBehaviour {
 				Game_Play_texturs.SetActive(true);
 				Time.timeScale=1;	
 				Game_Play_controls.SetActive(true);
+				showAdd = true;
 			}
 			
 			
