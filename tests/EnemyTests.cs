@@ -36,7 +36,9 @@ public class EnemyTests : Play
 		Near(9.9f, 0, Patroller);
 		Do("wait 3.9");
 		Assert.Equal(80, Program.player.hitPoints);
-		Do("wait 5.8");
+		Do("wait 2");
+		Assert.Equal(80, Program.player.hitPoints);
+		Do("wait 3.8");
 		Near(8, 3, Patroller);
 		Assert.Equal(70, Program.player.hitPoints);
 	}

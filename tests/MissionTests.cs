@@ -85,7 +85,8 @@ public class MissionTests : Play
 		Do("kills " + kills);
 		Assert.True(Shows(panel));
 		Assert.Equal(0, Time.timeScale);
-		Assert.Equal(scene != 6, Shows("Game_Play_controls") && Shows("Game_Play_texturs"));
+		Assert.Equal(scene != 6, Shows("Game_Play_controls"));
+		Assert.Equal(scene != 6, Shows("Game_Play_texturs"));
 		Do(button, "wait 0.1");
 		Assert.False(Shows(panel));
 		Assert.Equal(1, Time.timeScale);
