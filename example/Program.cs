@@ -126,6 +126,8 @@ public static class Program
 		f.levels = levels;
 		f.mission2_hover = Panel("mission2_hover", true, levels);
 		f.mission3_hover = Panel("mission3_hover", true, levels);
+		f.mission4_hover = Panel("mission4_hover", true, levels);
+		f.mission5_hover = Panel("mission5_hover", true, levels);
 		f.Loading = Panel("Loading", false);
 	}
 

@@ -29,12 +29,14 @@ public class HudTests : Play
 	}
 
 	[Fact]
-	public void WeaponButtonsSwapEveryFramePreviousFirst()
+	public void WeaponButtonsSwapOnEachTapPreviousFirst()
 	{
-		Do("load 2");
+		Do("load 2", "wait 0.05");
 		Assert.True(Shows("perviouseWeapon") && !Shows("NextWeapon"));
-		Do("wait 0.02");
+		Do("click", "wait 0.05");
 		Assert.True(Shows("NextWeapon") && !Shows("perviouseWeapon"));
+		Do("click");
+		Assert.True(Shows("perviouseWeapon") && !Shows("NextWeapon"));
 	}
 
 	[Fact]

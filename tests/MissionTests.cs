@@ -71,6 +71,9 @@ public class MissionTests : Play
 		Host.Frame();
 		Assert.Equal(0.9f, play.slid.value);
 		Assert.Equal(0, Application.loadedLevel);
+		Do("load 3");
+		Host.Send(Find<gamePlayControl>(), "NextMission");
+		Assert.Equal(5, PlayerPrefs.GetInt("next_level1"));
 	}
 
 	[Theory]

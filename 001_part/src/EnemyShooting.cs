@@ -119,7 +119,7 @@ public class EnemyShooting : MonoBehaviour {
 				
 				rigidbody.useGravity = true;
 				rigidbody.constraints =  RigidbodyConstraints.FreezePosition;
-				rigidbody.constraints =  RigidbodyConstraints.FreezeRotation;
+				rigidbody.constraints |=  RigidbodyConstraints.FreezeRotation;
 				
 				transform.LookAt(LookAtPoint);
 				

@@ -37,8 +37,8 @@ public class funtionality : MonoBehaviour {
 
 
 
-		// Saved progress defaults to 1, so on first run only mission 1 is open. Mission 2 opens
-		// once this is above 1 and mission 3 once it is above 2.
+		// Saved progress defaults to 1, so on first run only mission 1 is open. Mission N opens
+		// once this is above N-1.
 		Current_Level = PlayerPrefs.GetInt("next_level1",1);
 		PlayerPrefs.Save();
 		print(Current_Level);
@@ -52,6 +52,14 @@ public class funtionality : MonoBehaviour {
 		if(Current_Level >2){
 			mission3_hover.SetActive(false);
 		}else{mission3_hover.SetActive(true);}
+
+		if(Current_Level >3){
+			mission4_hover.SetActive(false);
+		}else{mission4_hover.SetActive(true);}
+
+		if(Current_Level >4){
+			mission5_hover.SetActive(false);
+		}else{mission5_hover.SetActive(true);}
 
 
 

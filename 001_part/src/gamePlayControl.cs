@@ -184,6 +184,7 @@ public class gamePlayControl : MonoBehaviour {
 		GoogleMobileAdsDemoScript.HideBanner ();
 		showAdd = true;
 		pasueNotShow = true;
+		sowQuit = false;
 
 	}
 
@@ -216,9 +217,9 @@ public class gamePlayControl : MonoBehaviour {
 		Loading.SetActive(true);
 
 
-		// Stores the index of the scene just finished. The menu compares this value against its
-		// unlock thresholds.
-		PlayerPrefs.SetInt("next_level1",Application.loadedLevel);
+		// Stores the highest index of a scene finished, so replaying an earlier mission keeps what is
+		// unlocked. The menu compares this value against its unlock thresholds.
+		PlayerPrefs.SetInt("next_level1",Mathf.Max(PlayerPrefs.GetInt("next_level1",1),Application.loadedLevel));
 		PlayerPrefs.Save();
 	}
 

@@ -7,19 +7,23 @@ public class weaponcontrol : MonoBehaviour
 	public GameObject perviouseWeaponbuttion; 
 	public Texture txt;
 	/// <summary>
-	/// Starting at 1 shows perviouseWeaponbuttion first.
+	/// 1 shows perviouseWeaponbuttion on the next tap, 2 shows NextWeaponbuttion.
 	/// </summary>
 	private int i = 1;
 	// Use this for initialization
 	void Start ()
 	{
-	
+		// perviouseWeaponbuttion shows first.
+		perviouseWeaponbuttion.SetActive(true);
+		NextWeaponbuttion.SetActive(false);
+		i = 2;
 	}
 	
 	// Update is called once per frame
 	void Update ()
 	{
-		// i only alternates between 1 and 2, so the buttons swap every frame.
+		// The buttons swap once per tap, not every frame, so the one showing can be pressed.
+		if (!Input.GetMouseButtonDown(0)) return;
 		if (i == 1)
 		{
 			perviouseWeaponbuttion.SetActive(true);

@@ -10,7 +10,7 @@ namespace UnityEngine
 	public class Collision { public GameObject gameObject; }
 	public struct RaycastHit { public Vector3 point, normal; public Collider collider; }
 	public class Rigidbody : Component { public bool useGravity; public RigidbodyConstraints constraints; }
-	public enum RigidbodyConstraints { None, FreezePosition, FreezeRotation }
+	[Flags] public enum RigidbodyConstraints { None, FreezePosition = 14, FreezeRotation = 112 }
 	public class Renderer : Component { public bool enabled = true; }
 	public class ParticleEmitter : Component { public bool emit = true; public void Emit() { } }
 

@@ -214,7 +214,11 @@ namespace UnityEngine
 	public static class Screen { public const int width = 1280, height = 720; }
 	public static class GUI { public static void DrawTexture(Rect position, Texture image) { Host.drawn.Add(position); } }
 	public static class Debug { public static void DrawLine(Vector3 start, Vector3 end, Color color) { } }
-	public static class Mathf { public static float Clamp01(float value) { return Math.Clamp(value, 0, 1); } }
+	public static class Mathf
+	{
+		public static float Clamp01(float value) { return Math.Clamp(value, 0, 1); }
+		public static int Max(int a, int b) { return Math.Max(a, b); }
+	}
 	public static class Random { public static int Range(int min, int max) { return max > min ? new System.Random().Next(min, max) : min; } }
 
 	public class Texture : Object { }
