@@ -53,6 +53,6 @@ public class HudTests : Play
 		box.Lenght(2);
 		box.hieght(3);
 		box.width(4);
-		Assert.Equal(24, box.Addition());
+		Assert.Equal(24, box.Volume());
 	}
 }

@@ -29,7 +29,7 @@ public class MenuTests : Play
 	{
 		Host.Frame();
 		Assert.Equal(1, playads.shown);
-		Assert.Equal(8.3f, Splash.g);
+		Assert.Equal(8.3f, Splash.timer);
 		Host.Send(Find<AdmobInterstitial>(), "Awake"); // another interstitial loads
 		Host.Frame();
 		Assert.Equal(1, playads.shown);

@@ -25,7 +25,7 @@ public class AdmobInterstitial : MonoBehaviour
 			// once.
 			bol_ = false;
 			jo.Call ("displayInterstitial" ); 
-			Splash.g = 8.3f;
+			Splash.timer = 8.3f;
 		}
 	}
 }

@@ -30,7 +30,7 @@ public class EnemyShooting : MonoBehaviour {
 	
 	public int noOfFires = 1;
 
-	private int i;
+	private int hits;
 
 	public float walkSpeed;
 	public float runSpeed;
@@ -77,12 +77,12 @@ public class EnemyShooting : MonoBehaviour {
 		
 		// Keeps firing until noOfFires player hits are made. Then it resets the count and sends
 		// the enemy walking to its next shooting point with the agent on again.
-		if(i < noOfFires)
+		if(hits < noOfFires)
 		{
 
 			shoot();
 		}else{
-			i = 0;
+			hits = 0;
 			AI.shootToOtherPoint = false;
 			AI.NaveMash.enabled = true;
 			FiremuzzleFlash.enabled = false;
@@ -146,7 +146,7 @@ public class EnemyShooting : MonoBehaviour {
 						FireParticles.Emit ();
 						
 						FiremuzzleFlash.enabled = true;
-						i++;
+						hits++;
 					}
 					else
 					{

@@ -1,22 +1,22 @@
 using UnityEngine;
 
 /// <summary>
-/// The first scene. g counts seconds; AdmobInterstitial sets it past 8 once its ad shows, so the
-/// menu follows at once.
+/// The first scene. timer counts seconds; AdmobInterstitial sets it past 8 once its ad shows, so
+/// the menu follows at once.
 /// </summary>
 public class Splash : MonoBehaviour {
 
-	public static float g;
+	public static float timer;
 
 	void Start () {
 		// NextMission arrives here with time stopped.
 		Time.timeScale = 1;
-		g = 0;
+		timer = 0;
 	}
 
 	void Update () {
-		g += Time.deltaTime;
-		if (g > 8)
+		timer += Time.deltaTime;
+		if (timer > 8)
 		{
 			Application.LoadLevel(Application.loadedLevel + 1);
 		}

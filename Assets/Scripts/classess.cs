@@ -2,32 +2,32 @@ using UnityEngine;
 
 public class classess  {
 
-   public int A;
-   public int B;
-   public int C;
+   public int Length;
+   public int Height;
+   public int Width;
 
     public void Lenght(int len)
     {
-        A = len;
+        Length = len;
     }
 
     public void hieght(int hie)
     {
-        B = hie;
+        Height = hie;
     }
 
     public void width(int wid)
     {
 
-        C = wid;
+        Width = wid;
     }
 
-    public int  Addition()
+    public int  Volume()
     {
         int D;
         // Returns the product, e.g. 2, 3 and 4 give 24. Unchecked int arithmetic wraps on
         // overflow.
-        D = A * B * C;
+        D = Length * Height * Width;
         return D;
     }
 

@@ -9,14 +9,14 @@ public class weaponcontrol : MonoBehaviour
 	/// <summary>
 	/// 1 shows perviouseWeaponbuttion on the next tap, 2 shows NextWeaponbuttion.
 	/// </summary>
-	private int i = 1;
+	private int buttonToShow = 1;
 	// Use this for initialization
 	void Start ()
 	{
 		// perviouseWeaponbuttion shows first.
 		perviouseWeaponbuttion.SetActive(true);
 		NextWeaponbuttion.SetActive(false);
-		i = 2;
+		buttonToShow = 2;
 	}
 	
 	// Update is called once per frame
@@ -24,17 +24,17 @@ public class weaponcontrol : MonoBehaviour
 	{
 		// The buttons swap once per tap, not every frame, so the one showing can be pressed.
 		if (!Input.GetMouseButtonDown(0)) return;
-		if (i == 1)
+		if (buttonToShow == 1)
 		{
 			perviouseWeaponbuttion.SetActive(true);
 			NextWeaponbuttion.SetActive(false);
-			i++;
+			buttonToShow++;
 		}
-		else if (i == 2)
+		else if (buttonToShow == 2)
 		{
 			NextWeaponbuttion.SetActive(true);
 			perviouseWeaponbuttion.SetActive(false);
-			i--;
+			buttonToShow--;
 		}
 	}
 }
