@@ -94,7 +94,6 @@ public class EnemyShooting : MonoBehaviour {
 
 
 
-		float distance =Vector3.Distance(transform.position,AI.Player.transform.position);
 
 		
 		

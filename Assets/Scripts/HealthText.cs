@@ -23,8 +23,8 @@ public class HealthText : MonoBehaviour {
 		// Define button size
 		btnHealthWidth = w * 0.3f;
 		btnHealthHeight = h * 0.04f;
-		// Subtracts half the 0.3w width so the bar is centred.
-		btnHealthX = w * 0.5f - 0.5f * w * 0.3f;
+		// Subtracts half the bar's width so the bar is centred.
+		btnHealthX = w * 0.5f - 0.5f * btnHealthWidth;
 		btnHealthY = h * 0.01f;
 
 	}

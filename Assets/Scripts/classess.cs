@@ -24,11 +24,9 @@ public class classess  {
 
     public int  Volume()
     {
-        int D;
         // Returns the product, e.g. 2, 3 and 4 give 24. Unchecked int arithmetic wraps on
         // overflow.
-        D = Length * Height * Width;
-        return D;
+        return Length * Height * Width;
     }
 
 }
